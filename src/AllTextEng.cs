@@ -245,6 +245,7 @@ public class AllTextEng : AllText
         internet = "Connection Error. Check your internet connection and try again.";
         tryagain = "You had skip video, please try again after 5 minute";
         x2Money_complete = "You will get X2 "+money+" in your adventures";
+        ads_complete = "All ads have been removed";
         x2Time_comeplete = "You will be reduced 1/2 time to upgrade HP or weapon";
         auto_complete = "You can using Auto Shoot forever";
         bought = "Owned";
