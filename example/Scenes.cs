@@ -61,7 +61,7 @@ public static class Scenes
         planet.layer = LayerMask.NameToLayer("Planet");
         planet.AddComponent<BoxCollider>().size = new Vector3(200, 2, 200);
         Make("0", Make("Portal", planet.transform).transform).transform.position = new Vector3(10, 1, 0);
-        Object.Instantiate(Resources.Load("prefabs/Sound") as GameObject).name = "Sound";
+        Add<Sound>("Sound", null);
 
         GameObject hud = Make("HUD", null);
         GameObject blood = Make("BloodFlash", hud.transform);
