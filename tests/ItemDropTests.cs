@@ -23,9 +23,11 @@ public class ItemDropTests
         Enemy monster = Main.enemy.GetChild(0).GetComponent<Enemy>();
         Vector3 feet = monster.transform.position;
         Game.Shot(Main.p.transform.position, Vector3.right, 15, monster.maxHp).setEnemySingleHit();
-        Game.Run(0.5f);
-        Assert.Equal(0, Main.enemy.childCount);
+        while (Main.enemy.childCount > 0) {
+            Host.Step(Scenes.FrameTime);
+        }
         Assert.Single(Game.Active("poolItem0"));
+        Assert.Equal(0, Main.moneyOnMap);
 
         Game.Run(1);
         Assert.Equal(monster.money, Main.moneyOnMap);
@@ -80,18 +82,26 @@ public class ItemDropTests
     public void OnlyALandedStarThatExpiresIsMissed()
     {
         Game.Level();
-        for (int i = 0; i < 20; i++) {
+        var stars = new ItemDrop[20];
+        for (int i = 0; i < stars.Length; i++) {
             Vector3 at = new Vector3(-30, 1, i * 2);
-            ItemDrop star = Drop(ItemDrop.STAR, at, at);
-            star.notUpdate = i == 0;
-            star.initStar();
+            stars[i] = Drop(ItemDrop.STAR, at, at);
+            // The first never lands: it does not arc.
+            stars[i].notUpdate = i == 0;
+        }
+        Host.Step(Scenes.FrameTime);
+        foreach (ItemDrop star in stars) {
             star.setTimeLive(0.1f);
         }
         Game.Run(1.5f);
         Assert.Empty(Game.Active("poolItem0"));
         Assert.Equal(1, Mission.getMissionByType(Mission.DONLOSTSTAR).getStatus());
 
+        // The pool hands the first one out again, and this time it lands.
         ItemDrop last = Drop(ItemDrop.STAR, new Vector3(-40, 1, 0), new Vector3(-40, 1, 0));
+        Assert.Same(stars[0], last);
+        last.notUpdate = false;
+        Host.Step(Scenes.FrameTime);
         last.setTimeLive(0.1f);
         Game.Run(1.5f);
         Assert.Equal(0, Mission.getMissionByType(Mission.DONLOSTSTAR).getStatus());
