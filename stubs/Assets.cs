@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
 
-        public static float time { get; internal set; }
+        internal static float time;
     }
 
     public static class Random
@@ -101,8 +101,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        const float ScreenWidth = 1280, ScreenHeight = 720;
-        public float fieldOfView = 60;
+        const float ScreenWidth = 1280, ScreenHeight = 720, FieldOfView = 60;
 
         /// <summary>
         /// The active camera named as Unity names its main camera.
@@ -115,7 +114,7 @@ namespace UnityEngine
         /// </summary>
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
-            float halfHeight = position.z * MathF.Tan(fieldOfView * MathF.PI / 360);
+            float halfHeight = position.z * MathF.Tan(FieldOfView * MathF.PI / 360);
             float x = (position.x / ScreenWidth * 2 - 1) * halfHeight * ScreenWidth / ScreenHeight;
             float y = (position.y / ScreenHeight * 2 - 1) * halfHeight;
             return transform.position + transform.rotation * new Vector3(x, y, position.z);
@@ -144,7 +143,7 @@ namespace UnityEngine
     {
         public bool loop = true;
 
-        public bool isPlaying { get; private set; } = true;
+        internal bool isPlaying = true;
 
         public void Play() => isPlaying = true;
 

@@ -63,8 +63,6 @@ namespace UnityEngine
 
         public static implicit operator N.Vector3(Vector3 v) => new N.Vector3(v.x, v.y, v.z);
         public static implicit operator Vector3(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
-
-        public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
     }
 
     public struct Quaternion
