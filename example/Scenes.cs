@@ -99,7 +99,7 @@ public static class Scenes
 
     /// <summary>
     /// The prefabs that carry the level's scripts: the player, a monster of each type, the star
-    /// and the items, and the bullets. Each walker has its visual as child 0.
+    /// and the items, and the bullets; and the avatar's visual. Each has its visual as child 0.
     /// </summary>
     static void BuildPrefabs()
     {
@@ -114,6 +114,7 @@ public static class Scenes
         foreach (string path in bulletPaths) {
             Walker("prefabs/" + path, "Bullet", 0).AddComponent<Bullet>();
         }
+        Walker("prefabs/child", "Default", 0);
     }
 
     /// <summary>
