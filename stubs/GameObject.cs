@@ -97,7 +97,7 @@ namespace UnityEngine
 
         internal bool inScene => alive && !transform.root.gameObject.isAsset;
 
-        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public static GameObject Find(string name) => all.FirstOrDefault(g => g.name == name && g.inScene && g.activeInHierarchy);
 
