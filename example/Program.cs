@@ -3,7 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // The host's part, as a device would run it: the saved language (an optional argument), the menu
-// until its overlay has gone, then a level for 20 seconds, printing what the scripts did.
+// until its overlay has gone, then a level for 20 seconds in which the controls walk the player for
+// a moment, printing what the scripts did.
 if (args.Length > 0) {
     PlayerPrefs.SetInt("language", int.Parse(args[0]));
 }
@@ -34,6 +35,14 @@ for (int frame = 1; frame <= 20 / Scenes.FrameTime; frame++) {
         shot.setEnemySingleHit();
         shot.damage = 10;
         Console.WriteLine("the player shoots at the monster");
+    }
+    if (frame > 90 && frame <= 210) {
+        // The controls walk the player ahead for a second, then back.
+        NormalWalker walker = Main.target.GetComponent<NormalWalker>();
+        walker.updateMoveToDirection(frame <= 150 ? walker.transform.forward : -walker.transform.forward);
+        if (frame % 10 == 0) {
+            Console.WriteLine($"walking  player at {walker.transform.position}  its visual at {walker.child.position}");
+        }
     }
     Host.Step(Scenes.FrameTime);
     if (frame % 30 == 0) {

@@ -98,12 +98,14 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The prefabs that carry the level's scripts: the player, a monster of each type, the star
+    /// The prefabs that carry the level's scripts: the player with its walker, a monster of each type, the star
     /// and the items, and the bullets; and the avatar's visual. Each has its visual as child 0.
     /// </summary>
     static void BuildPrefabs()
     {
-        Walker("prefabs/playerMain", "Player", 2).AddComponent<Player>();
+        GameObject player = Walker("prefabs/playerMain", "Player", 2);
+        player.AddComponent<Player>();
+        player.AddComponent<NormalWalker>().isMe = true;
         for (int i = 0; i < LoadResources.enemy.Length; i++) {
             Walker("prefabs/Monster/" + i, "Enemy", 2).AddComponent<Enemy>();
         }
