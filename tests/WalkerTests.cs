@@ -42,6 +42,27 @@ public class WalkerTests
     }
 
     [Fact]
+    public void AvatarWalksWithItsVisualAndStopsShortOfABoss()
+    {
+        Game.Level();
+        Host.Step(Scenes.FrameTime);
+        NormalWalker me = Main.target.GetComponent<NormalWalker>();
+        Vector3 start = me.transform.position;
+        for (int frame = 0; frame < 60; frame++) {
+            me.updateMoveToDirection(Vector3.forward);
+            Host.Step(Scenes.FrameTime);
+            if (frame == 29) {
+                Assert.InRange(me.transform.position.z, start.z + 6, start.z + 7.5f);
+                Assert.Equal(start.y + 0.1f, me.transform.position.y, 3);
+                Assert.Equal("my child", me.child.name);
+                Assert.True(Vector3.Distance(me.child.position, me.transform.position) < 0.5f);
+                Main.getInstance().bossTransform = Box("Boss", new Vector3(0, 3, start.z + 10), new Vector3(4, 4, 1), Quaternion.identity).transform;
+            }
+        }
+        Assert.InRange(me.transform.position.z, start.z + 9, start.z + 9.5f);
+    }
+
+    [Fact]
     public void WalkerTurnsToTheTargetItFollows()
     {
         Game.Level();
