@@ -25,6 +25,7 @@ Host.Clear();
 Scenes.BuildLevel(Mission.SHIP_COMING, Mission.DONT_LOSTHP, Mission.HP70, Mission.DONLOSTSTAR);
 Console.WriteLine("missions: " + string.Join(" | ", Mission.missionNameArray()));
 Image blood = GameObject.Find("blood").GetComponent<Image>();
+NormalWalker walker = Main.target.GetComponent<NormalWalker>();
 for (int frame = 1; frame <= 20 / Scenes.FrameTime; frame++) {
     if (frame == 30) {
         // The player's shot at the monster placed four units to its right.
@@ -38,7 +39,6 @@ for (int frame = 1; frame <= 20 / Scenes.FrameTime; frame++) {
     }
     if (frame > 90 && frame <= 210) {
         // The controls walk the player ahead for a second, then back.
-        NormalWalker walker = Main.target.GetComponent<NormalWalker>();
         walker.updateMoveToDirection(frame <= 150 ? walker.transform.forward : -walker.transform.forward);
         if (frame % 10 == 0) {
             Console.WriteLine($"walking  player at {walker.transform.position}  its visual at {walker.child.position}");

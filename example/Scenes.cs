@@ -98,8 +98,9 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The prefabs that carry the level's scripts: the player with its walker, a monster of each type, the star
-    /// and the items, and the bullets; and the avatar's visual. Each has its visual as child 0.
+    /// The prefabs that carry the level's scripts: the player with its walker, a monster of each
+    /// type, the star and the items, and the bullets; and the avatar's visual. Each has its visual
+    /// as child 0.
     /// </summary>
     static void BuildPrefabs()
     {
