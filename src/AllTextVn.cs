@@ -238,8 +238,7 @@ public class AllTextVn : AllText {
         // with a space to separate it from the number.
         getMore = "Kiếm thêm ";
         starPoinUnlock = " "+starPoint+" để mở khóa thành tinh này";
-        // money follows "Nhân 2 " directly, so no space precedes "bạn".
-        shopInfo1 = "Nhân 2 "+money+"bạn kiếm được";
+        shopInfo1 = "Nhân 2 "+money+" bạn kiếm được";
         shopInfo2 = "Giảm 1/2 thời gian nâng cấp";
         shopInfo3 = "Bỏ quảng cáo";
         gift = "Quà";

@@ -27,6 +27,11 @@ public class TextTests
         Assert.Equal(0, AllText.language);
         AssertEveryTextSet();
         Assert.NotEqual(english, AllText.TREN80);
+
+        string vietnamese = AllText.ads_complete;
+        PlayerPrefs.SetInt("language", -1);
+        AllText.init();
+        Assert.NotEqual(vietnamese, AllText.ads_complete);
     }
 
     [Fact]
