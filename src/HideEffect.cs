@@ -9,6 +9,7 @@ public class HideEffect : MonoBehaviour
 		Material m;
 		public float timeEffect = 5;
 		float alpha = 1;
+		float delay;
 		void Awake ()
 		{}
 
@@ -22,7 +23,7 @@ public class HideEffect : MonoBehaviour
 				if (gameObject.GetComponentInChildren<SkinnedMeshRenderer>() != null) {
 						m = gameObject.GetComponentInChildren<SkinnedMeshRenderer>().material;
 				}
-				timeEffect = 5;
+				delay = timeEffect;
 		}
 	
 		// Update is called once per frame
@@ -32,9 +33,11 @@ public class HideEffect : MonoBehaviour
 						m.color = new Color(m.color.r, m.color.g, m.color.b, alpha);
 						alpha -= Time.deltaTime;
 						if (alpha <= 0.1) {
-								// Alpha is restored before the object is deactivated so a pooled
-								// object shows fully again when reused.
+								// Alpha and the wait are restored before the object is
+								// deactivated so a pooled object shows fully and waits again when
+								// reused.
 								alpha = 1;
+								timeEffect = delay;
 								m.color = new Color(m.color.r, m.color.g, m.color.b, alpha);
 								gameObject.SetActive(false);
 						}

@@ -83,6 +83,12 @@ public class ScreenTests
         Assert.False(effect.activeSelf);
         Assert.Equal(1, mesh.color.a);
 
+        // Reused from the pool, it waits the whole time again.
+        effect.SetActive(true);
+        Game.Run(4.9f);
+        Assert.True(effect.activeSelf);
+        Assert.Equal(1, mesh.color.a);
+
         // A skinned mesh is the one that fades when both are there.
         GameObject both = Scenes.Add<MeshRenderer>("Both", null).gameObject;
         Material skinned = both.AddComponent<SkinnedMeshRenderer>().material;
