@@ -42,28 +42,29 @@ public class RockFall : MonoBehaviour
 				}
 				if (timeLive > 0) {
 						timeLive -= Time.deltaTime;
-						// Destroys itself only when no rock is in flight at the moment the
-						// lifetime runs out; if one is, the object stays and stops firing.
-						if (timeLive <= 0) {
-								bool off = false;
-								for (int i = 0; i < isActive.Length; i++) {
-										if (isActive [i]) {
-												off = true;
-										}
+				}
+				// Once the lifetime runs out it stops firing and destroys itself on the first
+				// frame that no rock is in flight.
+				if (timeLive <= 0) {
+						bool off = false;
+						for (int i = 0; i < isActive.Length; i++) {
+								if (isActive [i]) {
+										off = true;
 								}
-								if (!off) {
-										Destroy (gameObject);
-								}
+						}
+						if (!off) {
+								Destroy (gameObject);
 						}
 				}
 				for (int i = 0; i < rock.Length; i++) {
 						if (isActive [i]) {
-								rock [i].transform.position += transform.forward * 30 * Time.deltaTime;
-								Ray ray = new Ray (rock [i].transform.position, rock [i].transform.forward); 
+								float step = 30 * Time.deltaTime;
+								rock [i].transform.position += transform.forward * step;
+								Ray ray = new Ray (rock [i].transform.position - rock [i].transform.forward * step, rock [i].transform.forward); 
 								RaycastHit hit;
-								// Looks 1 unit ahead; at 30 units per second a frame longer than
-								// about 1/30 second can carry a rock through thin ground.
-								if (Physics.Raycast (ray, out hit, 1f, NormalWalker.layerPlanet | NormalWalker.layerWall)) {
+								// Looks from where the rock was to 1 unit ahead of it, so a long
+								// frame cannot carry it through thin ground.
+								if (Physics.Raycast (ray, out hit, step + 1f, NormalWalker.layerPlanet | NormalWalker.layerWall)) {
 										drill [i].SetActive (true);
 										rock [i].SetActive (false);
 										drill [i].transform.position = hit.point;

@@ -57,8 +57,11 @@ public class DamageTests
         GameObject rock = NextRock(fall);
         fall.setRate(0.01f);
         fall.setTimeLive(0.01f);
-        Game.Run(2);
+        Host.Step(Scenes.FrameTime);
+        Host.Step(Scenes.FrameTime);
         Assert.True(fall);
+        Game.Run(2);
+        Assert.False(fall);
         Assert.Null(GameObject.Find("prefabs/Effect/rock"));
         Assert.False(rock.activeSelf);
 
