@@ -372,7 +372,7 @@ public class NormalWalker : MonoBehaviour
 														if (enemyNew != null) {
 																enemyNew.hitHp (damage, idHit.point, transform.rotation);
 														}
-														if (enemyNew.isBoss) {
+														if (enemyNew != null && enemyNew.isBoss) {
 																GetComponent<Bullet> ().explode ();
 																return; 
 														}
