@@ -68,9 +68,7 @@ public class RandomCreate
 				spawner.rotation = p.rotation;
 				for (int i = 0; i <num; i++) {
 						if (i > 0) {
-								// Integer division: with num not dividing 360 the ring leaves a
-								// gap, so num 7 steps 51 degrees and covers 357.
-								spawner.RotateAround(spawner.position, spawner.up, 360 / num);
+								spawner.RotateAround(spawner.position, spawner.up, 360f / num);
 						}
 						// Starts one unit above the ground so the downward ray at most 10 long
 						// finds the surface under each ring point; points with no ground below are
@@ -111,7 +109,7 @@ public class RandomCreate
 				spawner.rotation = p.rotation;
 				for (int i = 0; i <num; i++) {
 						if (i > 0) {
-								spawner.RotateAround(spawner.position, spawner.up, 360 / num);
+								spawner.RotateAround(spawner.position, spawner.up, 360f / num);
 						}
 						Vector3 pos = spawner.position + spawner.forward * radius + spawner.up * 1;
 						Ray ray = new Ray(pos, -spawner.up);
@@ -142,7 +140,7 @@ public class RandomCreate
 				spawner.position = Main.p.getTransform().position;
 				for (int i = 0; i <num; i++) {
 						if (i > 0) {
-								spawner.RotateAround(spawner.position, spawner.up, 360 / num);
+								spawner.RotateAround(spawner.position, spawner.up, 360f / num);
 						} else {
 								spawner.RotateAround(spawner.position, spawner.up, 0);
 						}
