@@ -29,7 +29,7 @@ public class RandomCreate
 		//normal monster portal
 		public static void createMonterPortal (Transform tr, int typePortal, int typeMonster, float time, int num, bool isShoot)
 		{
-				GameObject portal = Main.pool.getEffectPool(1);
+				GameObject portal = Main.pool.getEffectPool(PORTAL);
 				portal.transform.position = tr.position;
 				portal.transform.rotation = tr.rotation;
 				if (Main.inPlayerRange(portal)) {
@@ -40,7 +40,7 @@ public class RandomCreate
 
 		public static void createMonterPortal (Transform tr, int typePortal, int typeMonster, float time, int num, bool isShoot, float scale)
 		{
-				GameObject portal = Main.pool.getEffectPool(1);
+				GameObject portal = Main.pool.getEffectPool(PORTAL);
 				portal.transform.position = tr.position;
 				portal.transform.rotation = tr.rotation;
 				if (Main.inPlayerRange(portal)) {
@@ -51,7 +51,7 @@ public class RandomCreate
 		//normal monster portal
 		public static void createMonterPortalScale (Transform tr, int typePortal, int typeMonster, float time, int num, bool isShoot, float scale)
 		{
-				GameObject portal = Main.pool.getEffectPool(1);
+				GameObject portal = Main.pool.getEffectPool(PORTAL);
 				portal.transform.position = tr.position;
 				portal.transform.rotation = tr.rotation;
 				if (Main.inPlayerRange(portal)) {
@@ -112,8 +112,6 @@ public class RandomCreate
 								spawner.RotateAround(spawner.position, spawner.up, 360f / num);
 						}
 						Vector3 pos = spawner.position + spawner.forward * radius + spawner.up * 1;
-						Ray ray = new Ray(pos, -spawner.up);
-						RaycastHit hit;
 						GameObject dan = Main.pool.getBulletPool(type);
 						dan.transform.position = pos;
 						Vector3 rotation = wayIn ? spawner.position - dan.transform.position : -(spawner.position - dan.transform.position);
@@ -148,7 +146,7 @@ public class RandomCreate
 						Ray ray = new Ray(pos, -spawner.up);
 						RaycastHit hit;
 						if (Physics.Raycast(ray, out hit, 10f, NormalWalker.getNearLayerTwo(pos))) {
-								GameObject portal = Main.pool.getEffectPool(0);
+								GameObject portal = Main.pool.getEffectPool(CIRCLE);
 								portal.transform.position = hit.point;
 								// Get the enemies forward vector and rotate it towards the target
 								portal.transform.rotation = Quaternion.FromToRotation(portal.transform.forward, spawner.position - portal.transform.position) * portal.transform.rotation;
@@ -172,18 +170,17 @@ public class RandomCreate
 						spawner.up = Main.p.getTransform().up;
 						spawner.position = Main.p.getTransform().position;
 						RaycastHit hit;
-						// PLASMA_LIGHT is used only as the count 10, so this ring has 10 portals
-						// 36 degrees apart.
-						for (int i = 0; i <PLASMA_LIGHT; i++) {
+						// This ring has 10 portals 36 degrees apart.
+						for (int i = 0; i <10; i++) {
 								if (i > 0) {
-										spawner.RotateAround(spawner.position, spawner.up, 360 / PLASMA_LIGHT);
+										spawner.RotateAround(spawner.position, spawner.up, 360 / 10);
 								} else {
 										spawner.RotateAround(spawner.position, spawner.up, 0);
 								}
 								Vector3 pos = spawner.position + spawner.forward * 12 + spawner.up * 1;
 								Ray ray = new Ray(pos, -spawner.up);
 								if (Physics.Raycast(ray, out hit, 10f, NormalWalker.getNearLayerTwo(pos))) {
-										GameObject portal = Main.pool.getEffectPool(0);
+										GameObject portal = Main.pool.getEffectPool(CIRCLE);
 										portal.transform.position = hit.point;
 										// Get the enemies forward vector and rotate it towards the target
 										portal.transform.rotation = Quaternion.FromToRotation(portal.transform.forward, spawner.position - portal.transform.position) * portal.transform.rotation;
@@ -204,8 +201,8 @@ public class RandomCreate
 						Transform port = Main.planet.Find("Portal");
 						for (int i = 0; i <port.childCount; i++) {
 								if (port.GetChild (i).gameObject.activeSelf) {
-										GameObject model = Main.pool.getEffectPool(1);
-										model.transform.localEulerAngles = new Vector3(0, 0, 0);
+										GameObject model = Main.pool.getEffectPool(PORTAL);
+										model.transform.localEulerAngles = Vector3.zero;
 										model.transform.position = port.GetChild (i).position;
 										model.transform.rotation = port.GetChild (i).rotation;
 										Lib.reActiveParticle (model);
@@ -275,8 +272,8 @@ public class RandomCreate
 		}
 
 		/// <summary>
-		/// Despite the name, true means a monster may spawn: false only when the pool has an
-		/// inactive object left. A type with no pool returns true.
+		/// True when no monster may spawn: the pool has no inactive object left. A type with no
+		/// pool returns true.
 		/// </summary>
 		private static bool cantCreateMore (int type)
 		{
@@ -288,17 +285,17 @@ public class RandomCreate
 								break;
 						}
 				}
-				bool can = true;
+				bool cant = true;
 				if (monsteres != null) {
 						for (int i = 0; i <monsteres.childCount; i++) {
 								if (!monsteres.GetChild(i).gameObject.activeSelf) {
-										can = false;
+										cant = false;
 										break;
 								}
 						}
 				}
 		
-				return can;
+				return cant;
 		}
 
 		/// <summary>
