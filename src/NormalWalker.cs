@@ -94,16 +94,16 @@ public class NormalWalker : MonoBehaviour
 		/// </summary>
 		public static void setLayerMask ()
 		{
-				layerPlanet = (LayerMask)(1 << LayerMask.NameToLayer("Planet"));
-				layerPlanet2 = (LayerMask)(1 << LayerMask.NameToLayer("PlanetOut"));
-				layerBoss = (LayerMask)(1 << LayerMask.NameToLayer("Boss"));
-				layerEnemBoss = (LayerMask)(1 << LayerMask.NameToLayer("EnemyBoss"));
-				layerChainsaw = (LayerMask)(1 << LayerMask.NameToLayer("Chainsaw"));
-				layerEnemy = (LayerMask)(1 << LayerMask.NameToLayer("Enemy")) | layerBoss | layerEnemBoss;
-				layerWall2 = (LayerMask)(1 << LayerMask.NameToLayer("Wall2"));
-				layerWall = (LayerMask)(1 << LayerMask.NameToLayer("Wall")) | layerWall2 | layerChainsaw;
-				layerPlayer = (LayerMask)(1 << LayerMask.NameToLayer("Player"));
-				layerBullet = (LayerMask)(1 << LayerMask.NameToLayer("Bullet"));
+				layerPlanet = 1 << LayerMask.NameToLayer("Planet");
+				layerPlanet2 = 1 << LayerMask.NameToLayer("PlanetOut");
+				layerBoss = 1 << LayerMask.NameToLayer("Boss");
+				layerEnemBoss = 1 << LayerMask.NameToLayer("EnemyBoss");
+				layerChainsaw = 1 << LayerMask.NameToLayer("Chainsaw");
+				layerEnemy = (1 << LayerMask.NameToLayer("Enemy")) | layerBoss | layerEnemBoss;
+				layerWall2 = 1 << LayerMask.NameToLayer("Wall2");
+				layerWall = (1 << LayerMask.NameToLayer("Wall")) | layerWall2 | layerChainsaw;
+				layerPlayer = 1 << LayerMask.NameToLayer("Player");
+				layerBullet = 1 << LayerMask.NameToLayer("Bullet");
 		}
 
 		public void setExplodeHit (bool ex)
@@ -158,8 +158,8 @@ public class NormalWalker : MonoBehaviour
 				// stay 0 when there is none. They are used as contact radii in the hit checks.
 				BoxCollider box = GetComponentInChildren<BoxCollider> ();
 				if (box != null) {
-						w = box.size.x * box.gameObject.transform.lossyScale.x;
-						h = box.size.z * box.gameObject.transform.lossyScale.z;
+						w = box.size.x * box.transform.lossyScale.x;
+						h = box.size.z * box.transform.lossyScale.z;
 				}
 				if (this.isMe) {
 						// The avatar gets a newly loaded visual whose first child takes this
@@ -259,7 +259,6 @@ public class NormalWalker : MonoBehaviour
 				// The avatar stops for this frame if a boss or wall lies within 0.5 along the
 				// move, cast from 2 units above its position.
 				if (this.isMe && Main.getInstance ().bossTransform != null) {
-						float d = speed * Time.deltaTime + 2f;
 						Vector3 rayOrigin = transform.position + transform.up * 2;
 						if (Physics.Raycast (rayOrigin, direction, out hit, 0.5f, layerBoss | (1 << LayerMask.NameToLayer ("Wall")) | layerWall2)) {
 								return;
@@ -268,11 +267,11 @@ public class NormalWalker : MonoBehaviour
 				isWallHit = false;
 				if (follow != null && follow.gameObject.activeSelf) {
 						Vector3 v = transform.position;
-						Vector3 w = follow.position - v;
+						Vector3 toFollow = follow.position - v;
 						// Homing first turns forward toward the target, then turns up back to the
 						// frame's starting up. The Slerp at rate 6 per second makes the turn
 						// gradual, and the new forward becomes the movement direction.
-						rotation = Quaternion.FromToRotation (transform.forward, w) * transform.rotation;   
+						rotation = Quaternion.FromToRotation (transform.forward, toFollow) * transform.rotation;   
 						rotation = Quaternion.FromToRotation (transform.up, up) * rotation;   
 						transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * 6f);
 						direction = transform.forward.normalized;
@@ -283,7 +282,7 @@ public class NormalWalker : MonoBehaviour
 						if (Physics.Raycast (rayOrigin, direction, out hit, d, layerEnemy | layerBoss)) {
 								Enemy e = hit.transform.GetComponentInParent<Enemy> ();
 								if (e == null) {
-										e = hit.transform.transform.root.GetComponent<LinkParent> ().parent.GetComponent<Enemy> ();
+										e = hit.transform.root.GetComponent<LinkParent> ().parent.GetComponent<Enemy> ();
 								}
 								if (e != null) {
 										e.hitHp (damage, hit.point, transform.rotation);
@@ -307,7 +306,7 @@ public class NormalWalker : MonoBehaviour
 				}
 				if (gameObject.layer == 11 || gameObject.layer == 10) {
 						if (playerHit) {
-								layerCheck1 = (LayerMask)(getNearLayerByUp (vForward) | layerPlayer | layerChainsaw);
+								layerCheck1 = getNearLayerByUp (vForward) | layerPlayer | layerChainsaw;
 						}
 				}
 				if (gameObject.layer == 10 && isIn2Layer) {
@@ -358,16 +357,16 @@ public class NormalWalker : MonoBehaviour
 												if (Physics.Raycast (vx, out idHit, 1f, layerEnemBoss | layerBoss)) {
 														enemyNew = idHit.transform.GetComponentInParent<Enemy> ();
 														if (idHit.transform.gameObject.layer == 17) {
-																enemyNew = idHit.transform.transform.root.GetComponent<Enemy> ();
+																enemyNew = idHit.transform.root.GetComponent<Enemy> ();
 																if (enemyNew == null) {
-																		enemyNew = idHit.transform.transform.root.GetComponent<LinkParent> ().parent.GetComponent<Enemy> ();
+																		enemyNew = idHit.transform.root.GetComponent<LinkParent> ().parent.GetComponent<Enemy> ();
 																}
 																enemyNew.hitHp (damage, idHit.point, transform.rotation);
 																GetComponent<Bullet> ().explode ();
 																return;
 														}
 														if (enemyNew == null) {
-																enemyNew = idHit.transform.transform.root.GetComponent<LinkParent> ().parent.GetComponent<Enemy> ();
+																enemyNew = idHit.transform.root.GetComponent<LinkParent> ().parent.GetComponent<Enemy> ();
 														}
 														if (enemyNew != null) {
 																enemyNew.hitHp (damage, idHit.point, transform.rotation);
@@ -390,7 +389,7 @@ public class NormalWalker : MonoBehaviour
 																if (Vector3.Distance (t.position, transform.position) <= 10f) {
 																		Enemy ee = t.GetComponent<Enemy> ();
 																		if (ee == null) {
-																				ee = t.transform.root.GetComponent<LinkParent> ().parent.GetComponent<Enemy> ();
+																				ee = t.root.GetComponent<LinkParent> ().parent.GetComponent<Enemy> ();
 																		}
 																		// The enemy already struck by the forward ray is
 																		// skipped, so it is not damaged twice in the same
@@ -398,26 +397,26 @@ public class NormalWalker : MonoBehaviour
 																		if (enemyNew != null && ee.Equals (enemyNew)) {
 																				continue;
 																		}
-																		int ef = ee.getType ();
-																		if (ef == 16) {
+																		int type = ee.getType ();
+																		if (type == 16) {
 																				continue;
 																		}
-																		if (ef == 3) {
+																		if (type == 3) {
 																				continue;
 																		}
-																		if (ef == 5) {
+																		if (type == 5) {
 																				continue;
 																		}
-																		if (ef == 18) {
+																		if (type == 18) {
 																				continue;
 																		}
-																		if (ef == 15 && ee.getAction () == 0) {
+																		if (type == 15 && ee.getAction () == 0) {
 																				continue;
 																		}
-																		if (ef == 13 && ee.getAction () != 2) {
+																		if (type == 13 && ee.getAction () != 2) {
 																				continue;
 																		}
-																		if (ef == 20 && (ee.getAction () != 1 || !(ee.getTimeAction () > 1.1f))) {
+																		if (type == 20 && (ee.getAction () != 1 || !(ee.getTimeAction () > 1.1f))) {
 																				continue;
 																		}
 																		float d = Vector3.Distance (transform.position, ee.transform.position);
@@ -555,8 +554,7 @@ public class NormalWalker : MonoBehaviour
 						}
 				}
 				if (enemyLanHit) {
-						bool isB = false;
-						int n = 0;
+						bool hitAny = false;
 						// Area damage strikes every child of Main.enemy within distanceHitLan for
 						// a fixed 10, whatever the value of damage. The shot explodes only if at
 						// least one enemy was in range.
@@ -564,11 +562,10 @@ public class NormalWalker : MonoBehaviour
 								Transform t = Main.enemy.GetChild (i);
 								if (Vector3.Distance (t.position, transform.position) <= distanceHitLan) {			
 										t.GetComponentInParent<Enemy> ().hitHp (10, hit.point, hit.normal);
-										isB = true;
-										n++;
+										hitAny = true;
 								}
 						}
-						if (isB) {
+						if (hitAny) {
 								GetComponent<Bullet> ().explode ();
 						}
 				}
