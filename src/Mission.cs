@@ -318,7 +318,7 @@ public class Mission
 						status = 1;  
 						break;
 				case DONTUSE_LUUDAN:
-						img = LoadResources.spriteMission [DONTUSE_SHIELD];
+						img = LoadResources.spriteMission [10];
 						name = AllText.DONUSELUUDA;
 						status = 1;  
 						break;
