@@ -49,7 +49,7 @@ public class FadeMain : MonoBehaviour {
 				o.transform.SetParent(main.transform.Find("Scroll/Panel"));
 				o.transform.localScale = Vector3.one;
 				o.transform.localPosition = Vector3.zero;
-				o.gameObject.name = (index-1)+"";
+				o.name = (index-1)+"";
 				load.fillAmount = index/15;
 			}else if(index==12){
 				load.fillAmount = 1;

@@ -75,8 +75,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public GameObject gameObject => this;
-
         public GameObject() : this("New Game Object")
         {
         }
