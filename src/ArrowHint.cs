@@ -33,16 +33,16 @@ public class ArrowHint : MonoBehaviour
         }
         if (up)
         {
-            Vector3 x = rect.anchoredPosition;
-            x.y += Time.deltaTime * 25;
-            rect.anchoredPosition = x;
+            Vector3 pos = rect.anchoredPosition;
+            pos.y += Time.deltaTime * 25;
+            rect.anchoredPosition = pos;
         }
         else
         {
 
-            Vector3 x = rect.anchoredPosition;
-            x.y -= Time.deltaTime * 25;
-            rect.anchoredPosition = x;
+            Vector3 pos = rect.anchoredPosition;
+            pos.y -= Time.deltaTime * 25;
+            rect.anchoredPosition = pos;
         }
     }
 }
